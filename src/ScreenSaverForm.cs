@@ -23,6 +23,8 @@ namespace SyroVel
         private System.ComponentModel.IContainer components = null;
         private int width;
         private int height;
+        // Where the pointer stood when the screensaver started.
+        private Point startPosition = Cursor.Position;
         private string xmlfilepath = System.Environment.GetEnvironmentVariable("windir").ToString() + @"\SyroVelOptions.xml";
 	    private string playlistpath = System.Environment.GetEnvironmentVariable("windir").ToString() + @"\SyroVel.wpl";
 
@@ -115,10 +117,12 @@ namespace SyroVel
 
         /// <summary>
         /// Wired to both MouseDown and MouseMove, so any pointer motion over the form ends the
-        /// screensaver.
+        /// screensaver. A move report where the pointer still stands at its start is no motion.
         /// </summary>
         private void OnMouseEvent(object sender, System.Windows.Forms.MouseEventArgs e)
         {
+            if (e.Button == MouseButtons.None && PointToScreen(e.Location) == startPosition)
+                return;
             CloseScreenSaver();
         }
 

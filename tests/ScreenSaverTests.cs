@@ -81,6 +81,7 @@ public class ScreenSaverTests : IClassFixture<ScreenSaverTests.Screens>, IDispos
         Assert.Contains("Geometry: 1664x900", Start());
         Assert.False(saver.WaitForExit(2000));
         saver.Kill();
+        saver.WaitForExit();
         Assert.Contains("play " + Data.Windir + "\\SyroVel.wpl mute=True loop=True shuffle=True",
             saver.StandardOutput.ReadToEnd());
     }

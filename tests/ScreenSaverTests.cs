@@ -62,7 +62,7 @@ public class ScreenSaverTests : IClassFixture<ScreenSaverTests.Screens>, IDispos
         start.EnvironmentVariables["DISPLAY"] = display;
         start.EnvironmentVariables["MONO_IOMAP"] = "all";
         saver = Process.Start(start);
-        string geometry = Xdo("search --sync --name ^ScreenSaver$ getwindowgeometry");
+        string geometry = Xdo("search --sync --onlyvisible --name ^ScreenSaver$ getwindowgeometry");
         Thread.Sleep(1000);
         return geometry;
     }

@@ -29,11 +29,10 @@ public class OptionsTests : IDisposable
         return (T)form.Controls[name];
     }
 
-    private OptionsForm Open()
+    private void Open()
     {
         form = new OptionsForm();
         form.Show();
-        return form;
     }
 
     private string[] Playlist()

@@ -45,19 +45,21 @@ namespace SyroVel
             width = 0;
             height = 0;
 
-            // Widths add up, so the screens are treated as one row, while height takes the tallest
-            // screen. For example, screens of 1920x1080 and 1280x1024 give a form of 3200x1080.
+            // The form spans the rectangle around all screens, which starts left of or above the
+            // primary screen where a screen stands there. For example, screens of 1920x1080 and
+            // 1280x1024 side by side give a form of 3200x1080.
             int count = Screen.AllScreens.GetUpperBound(0) + 1;
             int lower = Screen.AllScreens.GetLowerBound(0);
+            System.Drawing.Rectangle span = Screen.PrimaryScreen.Bounds;
 
             for (int i = lower; i < count; i++)
             {
-                width += Screen.AllScreens[i].Bounds.Width;
-                if (Screen.AllScreens[i].Bounds.Height > height)
-                    height = Screen.AllScreens[i].Bounds.Height;
+                span = System.Drawing.Rectangle.Union(span, Screen.AllScreens[i].Bounds);
             }
+            width = span.Width;
+            height = span.Height;
 
-            Bounds = new System.Drawing.Rectangle(0, 0, width, height);
+            Bounds = new System.Drawing.Rectangle(span.X, span.Y, width, height);
 
             //
             // Hide the cursor and place form on top
@@ -76,7 +78,7 @@ namespace SyroVel
             wmplayer.settings.mute = OptionsForm.GetMuteStatus();
             // The player covers only the primary screen. The rest of the form shows its black
             // background.
-            wmplayer.Bounds = new System.Drawing.Rectangle(0, 0, Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height);
+            wmplayer.Bounds = new System.Drawing.Rectangle(Screen.PrimaryScreen.Bounds.X - span.X, Screen.PrimaryScreen.Bounds.Y - span.Y, Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height);
             wmplayer.Height = Screen.PrimaryScreen.Bounds.Height;
             wmplayer.Width = Screen.PrimaryScreen.Bounds.Width;
             // With loop on, the playlist restarts after its last item instead of stopping.
@@ -117,11 +119,13 @@ namespace SyroVel
 
         /// <summary>
         /// Wired to both MouseDown and MouseMove, so any pointer motion over the form ends the
-        /// screensaver. A move report where the pointer still stands at its start is no motion.
+        /// screensaver. A move report where the pointer still stands within three pixels of its start,
+        /// as the first report or a jitter gives, is no motion.
         /// </summary>
         private void OnMouseEvent(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.None && PointToScreen(e.Location) == startPosition)
+            if (e.Button == MouseButtons.None && Math.Abs(PointToScreen(e.Location).X - startPosition.X) <= 3
+                && Math.Abs(PointToScreen(e.Location).Y - startPosition.Y) <= 3)
                 return;
             CloseScreenSaver();
         }

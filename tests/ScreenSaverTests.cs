@@ -4,20 +4,26 @@ using System.IO;
 using System.Threading;
 using Xunit;
 
-// Runs the built screensaver in a process of its own, on two screens side by side (1024x768, the
-// primary, then 640x900) that Xephyr shows on the test's display, and gives it input with xdotool.
+// Runs the built screensaver in a process of its own, on two screens (a 640x900 one above the 1024x768
+// primary) that Xephyr shows on the test's display, and gives it input with xdotool.
 public class ScreenSaverTests : IClassFixture<ScreenSaverTests.Screens>, IDisposable
 {
     public class Screens : IDisposable
     {
         public readonly Process Server = Process.Start(new ProcessStartInfo("Xephyr",
-            "-displayfd 1 +xinerama -screen 1024x768 -origin 1024,0 -screen 640x900")
+            "-displayfd 1 -noreset -screen 1024x1668")
             { UseShellExecute = false, RedirectStandardOutput = true });
         public readonly string Display;
 
         public Screens()
         {
             Display = ":" + Server.StandardOutput.ReadLine();
+            foreach (var monitor in new[] { "*primary 1024/271x768/203+0+900 none", "above 640/169x900/254+0+0 default" })
+            {
+                var start = new ProcessStartInfo("xrandr", "--setmonitor " + monitor) { UseShellExecute = false, RedirectStandardOutput = true };
+                start.EnvironmentVariables["DISPLAY"] = Display;
+                Process.Start(start).WaitForExit();
+            }
         }
 
         public void Dispose()
@@ -53,10 +59,11 @@ public class ScreenSaverTests : IClassFixture<ScreenSaverTests.Screens>, IDispos
         }
     }
 
-    // Starts the screensaver with the pointer over the player and returns its window's geometry.
-    private string Start()
+    // Starts the screensaver with the pointer where it is told, by default over the player on the
+    // primary screen, and returns its window's geometry.
+    private string Start(string pointer = "500 1300")
     {
-        Xdo("mousemove 500 400");
+        Xdo("mousemove " + pointer);
         var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SyroVel.exe") + "\" /s")
             { UseShellExecute = false, RedirectStandardOutput = true };
         start.EnvironmentVariables["DISPLAY"] = display;
@@ -78,7 +85,7 @@ public class ScreenSaverTests : IClassFixture<ScreenSaverTests.Screens>, IDispos
     {
         Data.Replace(Data.Options, "<Mute>false", "<Mute>true");
         Data.Replace(Data.Options, "<Random>false", "<Random>true");
-        Assert.Contains("Geometry: 1664x900", Start());
+        Assert.Contains("Geometry: 1024x1668", Start());
         Assert.False(saver.WaitForExit(2000));
         saver.Kill();
         saver.WaitForExit();
@@ -87,10 +94,13 @@ public class ScreenSaverTests : IClassFixture<ScreenSaverTests.Screens>, IDispos
     }
 
     [Fact]
-    public void J10_Pointer_motion_over_the_form_ends_the_screensaver()
+    public void J10_Pointer_motion_over_the_form_ends_the_screensaver_a_jitter_or_the_player_does_not()
     {
-        Start();
-        Xdo("mousemove 1300 500");
+        Start("300 400");
+        Xdo("mousemove 301 401");
+        Xdo("mousemove 500 1300");
+        Assert.False(saver.WaitForExit(1500));
+        Xdo("mousemove 300 600");
         Assert.True(Ended());
     }
 

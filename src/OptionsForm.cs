@@ -415,7 +415,7 @@ namespace SyroVel
 			{
 				//create the file type node
 				XmlNode FiletypeNode = workingDoc.CreateNode(XmlNodeType.Element,"FileType","");
-				FiletypeNode.InnerXml = this.lbFileTypes.Items[i].ToString();
+				FiletypeNode.InnerText = this.lbFileTypes.Items[i].ToString();
 				//attach the file type node to the supported file types node
 				seqNode.AppendChild(FiletypeNode);
 			}

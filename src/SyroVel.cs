@@ -17,7 +17,7 @@ namespace SyroVel
 		{
          if (args.Length > 0)
          {
-			 string argscrub=args[0].ToLower().Trim().Substring(0,2);
+			 string argscrub=args[0].ToLower().Trim().PadRight(2).Substring(0,2);
             if (argscrub=="/c")
             {
 				//only take the /c of a /c:3672452 style argument

@@ -42,9 +42,6 @@ namespace SyroVel
             // Span the screen(s)
             //
 
-            width = 0;
-            height = 0;
-
             // The form spans the rectangle around all screens, which starts left of or above the
             // primary screen where a screen stands there. For example, screens of 1920x1080 and
             // 1280x1024 side by side give a form of 3200x1080.
@@ -124,8 +121,8 @@ namespace SyroVel
         /// </summary>
         private void OnMouseEvent(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.None && Math.Abs(PointToScreen(e.Location).X - startPosition.X) <= 3
-                && Math.Abs(PointToScreen(e.Location).Y - startPosition.Y) <= 3)
+            Point pointer = PointToScreen(e.Location);
+            if (e.Button == MouseButtons.None && Math.Abs(pointer.X - startPosition.X) <= 3 && Math.Abs(pointer.Y - startPosition.Y) <= 3)
                 return;
             CloseScreenSaver();
         }

@@ -79,7 +79,7 @@ namespace SyroVel
 			base.Dispose( disposing );
 		}
 
-		private void btnApply_Click(object sender, System.EventArgs e)
+		private void btnDone_Click(object sender, System.EventArgs e)
 		{
 			this.Close();
 		}
@@ -312,9 +312,9 @@ namespace SyroVel
 			workingDoc.XmlResolver = null;
 			workingDoc.Load(workingFileStream);
 			XmlNodeList NodeList = workingDoc.GetElementsByTagName("Random");
-			string mutestatus = NodeList[0].InnerText.ToString();
+			string randomstatus = NodeList[0].InnerText.ToString();
 			workingFileStream.Close();
-			if(mutestatus == "true")
+			if(randomstatus == "true")
 			{
 				return true;
 			}
@@ -409,15 +409,15 @@ namespace SyroVel
 			XmlDocument workingDoc = new XmlDocument();
 			workingDoc.XmlResolver = null;
 			workingDoc.Load(workingFileStream);
-			XmlNode seqNode = workingDoc.GetElementsByTagName("SupportedFileTypes")[0];
-			seqNode.RemoveAll();
+			XmlNode supportedFileTypesNode = workingDoc.GetElementsByTagName("SupportedFileTypes")[0];
+			supportedFileTypesNode.RemoveAll();
 			for (int i = 0; i < this.lbFileTypes.Items.Count;i++)
 			{
 				//create the file type node
 				XmlNode FiletypeNode = workingDoc.CreateNode(XmlNodeType.Element,"FileType","");
 				FiletypeNode.InnerText = this.lbFileTypes.Items[i].ToString();
 				//attach the file type node to the supported file types node
-				seqNode.AppendChild(FiletypeNode);
+				supportedFileTypesNode.AppendChild(FiletypeNode);
 			}
 			workingFileStream.Close();
 			File.Delete(xmlfilepath);
@@ -477,7 +477,7 @@ namespace SyroVel
 			this.btnDone.Name = "btnDone";
 			this.btnDone.TabIndex = 3;
 			this.btnDone.Text = "Done";
-			this.btnDone.Click += new System.EventHandler(this.btnApply_Click);
+			this.btnDone.Click += new System.EventHandler(this.btnDone_Click);
 			// 
 			// lbFileTypes
 			// 

@@ -94,7 +94,7 @@ namespace SyroVel
 			XmlNodeList workingNodeList = workingDoc.GetElementsByTagName("media");
 			for (int i = 0; i < workingNodeList.Count; i++)
 			{
-				lbPlaylist.Items.Add(workingNodeList[i].Attributes["src"].InnerText.ToString().ToLower());
+				lbPlaylist.Items.Add(workingNodeList[i].Attributes["src"].InnerText.ToLower());
 			}
 			workingFileStream.Close();
 		}
@@ -215,13 +215,11 @@ namespace SyroVel
 			ofd.Multiselect = true;
 			ofd.ShowDialog();
 			string[] selectedfiles = ofd.FileNames;
-			if (ofd.FileName.ToString()!="")
+			if (ofd.FileName!="")
 			{
-				bool valid;
 				foreach (string file in selectedfiles)
 				{
-					valid = CheckIfFileTypeIsValid(file); 
-					if (!valid)
+					if (!CheckIfFileTypeIsValid(file))
 					{
 						MessageBox.Show("The file type you have chosen is not Supported. \nPlease Choose a Windows Media Player Compatible video or audio file."
 							,"Video Screen Saver",MessageBoxButtons.OK,MessageBoxIcon.Warning);
@@ -274,7 +272,7 @@ namespace SyroVel
 			workingDoc.XmlResolver = null;
 			workingDoc.Load(workingFileStream);
 			XmlNodeList NodeList = workingDoc.GetElementsByTagName("Mute");
-			string mutestatus = NodeList[0].InnerText.ToString();
+			string mutestatus = NodeList[0].InnerText;
 			workingFileStream.Close();
 			if(mutestatus == "true")
 			{
@@ -312,7 +310,7 @@ namespace SyroVel
 			workingDoc.XmlResolver = null;
 			workingDoc.Load(workingFileStream);
 			XmlNodeList NodeList = workingDoc.GetElementsByTagName("Random");
-			string randomstatus = NodeList[0].InnerText.ToString();
+			string randomstatus = NodeList[0].InnerText;
 			workingFileStream.Close();
 			if(randomstatus == "true")
 			{
@@ -331,7 +329,7 @@ namespace SyroVel
 			XmlNodeList workingNodeList = workingDoc.GetElementsByTagName("FileType");
 			for (int i = 0; i < workingNodeList.Count; i++)
 			{
-				lbFileTypes.Items.Add(workingNodeList[i].InnerText.ToString().ToLower());
+				lbFileTypes.Items.Add(workingNodeList[i].InnerText.ToLower());
 			}
 			workingFileStream.Close();
 		}
@@ -352,11 +350,11 @@ namespace SyroVel
 
 		private void btnAddFileType_Click(object sender, System.EventArgs e)
 		{
-			string ExtensionToAdd = this.txtFileTypeToAdd.Text.ToString().ToLower();
+			string ExtensionToAdd = this.txtFileTypeToAdd.Text.ToLower();
 			bool ExistInList = false;
 			for (int i = 0; i < lbFileTypes.Items.Count; i++)
 			{
-				if (ExtensionToAdd.ToString() == lbFileTypes.Items[i].ToString().ToLower())
+				if (ExtensionToAdd == lbFileTypes.Items[i].ToString().ToLower())
 				{
 					ExistInList = true;
 				}

@@ -21,8 +21,6 @@ namespace SyroVel
         /// </summary>
         private AxWMPLib.AxWindowsMediaPlayer wmplayer;
         private System.ComponentModel.IContainer components = null;
-        private int width;
-        private int height;
         // Where the pointer stood when the screensaver started.
         private Point startPosition = Cursor.Position;
         private string xmlfilepath = System.Environment.GetEnvironmentVariable("windir").ToString() + @"\SyroVelOptions.xml";
@@ -53,10 +51,7 @@ namespace SyroVel
             {
                 span = System.Drawing.Rectangle.Union(span, Screen.AllScreens[i].Bounds);
             }
-            width = span.Width;
-            height = span.Height;
-
-            Bounds = new System.Drawing.Rectangle(span.X, span.Y, width, height);
+            Bounds = span;
 
             //
             // Hide the cursor and place form on top

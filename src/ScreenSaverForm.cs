@@ -144,7 +144,7 @@ namespace SyroVel
         private void wmplayer_KeyDownEvent(object sender, AxWMPLib._WMPOCXEvents_KeyDownEvent e)
         {
             //F8, F9 and F10 are exempt from this
-            if ((e.nKeyCode != 119) && (e.nKeyCode != 120) && (e.nKeyCode != 121))
+            if ((e.nKeyCode != (int)Keys.F8) && (e.nKeyCode != (int)Keys.F9) && (e.nKeyCode != (int)Keys.F10))
             {
                 CloseScreenSaver();
             }

@@ -120,7 +120,7 @@ public class OptionsTests : IDisposable
     }
 
     [Fact]
-    public void J1_Options_show_the_playlist_the_file_types_and_the_ticks()
+    public void Options_show_the_playlist_the_file_types_and_the_ticks()
     {
         List("/videos/one.avi", "/videos/two.wmv");
         Data.Replace(Data.Options, "<Mute>false", "<Mute>true");
@@ -143,7 +143,7 @@ public class OptionsTests : IDisposable
     }
 
     [Fact]
-    public void J2_Add_File_appends_the_chosen_files()
+    public void Add_File_appends_the_chosen_files()
     {
         Open();
         string one = Media("one.avi"), two = Media("two.mp3");
@@ -154,7 +154,7 @@ public class OptionsTests : IDisposable
     }
 
     [Fact]
-    public void J2_Add_File_warns_of_an_unlisted_type_or_a_missing_file_and_leaves_it_out()
+    public void Add_File_warns_of_an_unlisted_type_or_a_missing_file_and_leaves_it_out()
     {
         Open();
         string good = Media("good.wmv"), unlisted = Media("notes.txt");
@@ -180,7 +180,7 @@ public class OptionsTests : IDisposable
     }
 
     [Fact]
-    public void J3_Remove_File_drops_the_selected_files()
+    public void Remove_File_drops_the_selected_files()
     {
         var list = Listed("a.avi", "b.avi", "c.avi");
         list.SetSelected(0, true);
@@ -191,7 +191,7 @@ public class OptionsTests : IDisposable
     }
 
     [Fact]
-    public void J4_Up_and_down_move_the_selected_file_one_place()
+    public void Up_and_down_move_the_selected_file_one_place()
     {
         var list = Listed("a.avi", "b.avi", "c.avi");
         list.SetSelected(1, true);
@@ -204,7 +204,7 @@ public class OptionsTests : IDisposable
     }
 
     [Fact]
-    public void J4_Moves_wrap_at_either_end_and_refuse_several_files()
+    public void Moves_wrap_at_either_end_and_refuse_several_files()
     {
         var list = Listed("a.avi", "b.avi", "c.avi");
         list.SetSelected(0, true);
@@ -220,7 +220,7 @@ public class OptionsTests : IDisposable
     }
 
     [Fact]
-    public void J5_Mute_Sound_is_saved()
+    public void Mute_Sound_is_saved()
     {
         Open();
         Get<CheckBox>("chbxMute").Checked = true;
@@ -231,7 +231,7 @@ public class OptionsTests : IDisposable
     }
 
     [Fact]
-    public void J6_Randomize_Playlist_is_saved()
+    public void Randomize_Playlist_is_saved()
     {
         Open();
         Get<CheckBox>("cbxRandom").Checked = true;
@@ -242,7 +242,7 @@ public class OptionsTests : IDisposable
     }
 
     [Fact]
-    public void J7_File_types_are_added_and_removed_and_Add_File_checks_against_them()
+    public void File_types_are_added_and_removed_and_Add_File_checks_against_them()
     {
         Open();
         Get<TextBox>("txtFileTypeToAdd").Text = "mkv";
@@ -261,7 +261,7 @@ public class OptionsTests : IDisposable
     }
 
     [Fact]
-    public void J7_The_type_box_takes_letters_and_digits_and_a_listed_type_is_refused()
+    public void The_type_box_takes_letters_and_digits_and_a_listed_type_is_refused()
     {
         Open();
         var box = Get<TextBox>("txtFileTypeToAdd");
@@ -280,7 +280,7 @@ public class OptionsTests : IDisposable
     }
 
     [Fact]
-    public void J8_Done_closes_the_window_and_ends_the_program()
+    public void Done_closes_the_window_and_ends_the_program()
     {
         Assert.True(Run("/c", options => ((Button)options.Controls["btnDone"]).PerformClick()));
     }

@@ -81,7 +81,7 @@ public class ScreenSaverTests : IClassFixture<ScreenSaverTests.Screens>, IDispos
     }
 
     [Fact]
-    public void J9_The_screensaver_spans_the_screens_and_plays_the_playlist_as_the_options_say()
+    public void The_screensaver_spans_the_screens_and_plays_the_playlist_as_the_options_say()
     {
         Data.Replace(Data.Options, "<Mute>false", "<Mute>true");
         Data.Replace(Data.Options, "<Random>false", "<Random>true");
@@ -94,7 +94,7 @@ public class ScreenSaverTests : IClassFixture<ScreenSaverTests.Screens>, IDispos
     }
 
     [Fact]
-    public void J10_Pointer_motion_over_the_form_ends_the_screensaver_a_jitter_or_the_player_does_not()
+    public void Pointer_motion_over_the_form_ends_the_screensaver_a_jitter_or_the_player_does_not()
     {
         Start("300 400");
         Xdo("mousemove 301 401");
@@ -105,7 +105,7 @@ public class ScreenSaverTests : IClassFixture<ScreenSaverTests.Screens>, IDispos
     }
 
     [Fact]
-    public void J10_F8_F9_and_F10_on_the_player_leave_it_running_other_keys_end_it()
+    public void F8_F9_and_F10_on_the_player_leave_it_running_other_keys_end_it()
     {
         Start();
         Xdo("key F8 F9 F10");
@@ -115,7 +115,7 @@ public class ScreenSaverTests : IClassFixture<ScreenSaverTests.Screens>, IDispos
     }
 
     [Fact]
-    public void J10_A_click_on_the_player_ends_the_screensaver()
+    public void A_click_on_the_player_ends_the_screensaver()
     {
         Start();
         Xdo("click 1");
